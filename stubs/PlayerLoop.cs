@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop: the scene table that the host fills, scene loads and frames.
 // Host surface, not Unity's API. A frame is 0.02 s: Start where due, Update, the Invokes that are
-// due, the trigger check, then a pending scene load.
+// due, the trigger check, then a pending scene load; the new scene's Awake and Start run as it loads.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -56,6 +56,7 @@ namespace UnityEngine
 			build ();
 			foreach (MonoBehaviour b in Behaviours ())
 				Call (b, "Awake");
+			StartDue (Behaviours ());
 		}
 
 		public static void Frame ()
@@ -66,11 +67,7 @@ namespace UnityEngine
 				loading.isDone = loading.progress >= 1;
 			}
 			List<MonoBehaviour> live = Behaviours ();
-			foreach (MonoBehaviour b in live)
-				if (!b.started) {
-					b.started = true;
-					Call (b, "Start");
-				}
+			StartDue (live);
 			foreach (MonoBehaviour b in live)
 				if (b && b.enabled && b.gameObject.activeInHierarchy)
 					Call (b, "Update");
@@ -116,6 +113,19 @@ namespace UnityEngine
 				}
 			}
 			touching = now;
+		}
+
+		/// <summary>
+		/// Start, before a behaviour's first Update; a new scene's behaviours start as it loads, so
+		/// that no tap reaches them first.
+		/// </summary>
+		static void StartDue (List<MonoBehaviour> live)
+		{
+			foreach (MonoBehaviour b in live)
+				if (!b.started) {
+					b.started = true;
+					Call (b, "Start");
+				}
 		}
 
 		static List<MonoBehaviour> Behaviours ()
