@@ -25,8 +25,10 @@ public class tk2dcam : MonoBehaviour {
 			if(count>0)
 			{
 				count -= Time.deltaTime;
-				// A remaining time of 125.4 s is shown as 02:05. Because count can drop slightly
-				// below 0 on its last step, it is never decremented further.
+				// A remaining time of 125.4 s is shown as 02:05. count can drop slightly below 0 on
+				// its last step, so it stops at 0 and the timer ends on 00:00.
+				if(count<0)
+					count=0;
 				float minutes = Mathf.FloorToInt(count / 60);  
 				float seconds = Mathf.FloorToInt(count % 60);
 				timer.text = string.Format("{0:00}:{1:00}", minutes, seconds); 
