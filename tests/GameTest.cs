@@ -67,6 +67,14 @@ public abstract class GameTest
 		return Get (name).activeSelf;
 	}
 
+	/// <summary>
+	/// Whether the object's direct child with that name is on.
+	/// </summary>
+	protected static bool Child (string parent, string child)
+	{
+		return Get (parent).transform.Find (child).gameObject.activeSelf;
+	}
+
 	protected static void At (float x, float y, float z, Vector3 v)
 	{
 		Assert.Equal ((MathF.Round (x, 3), MathF.Round (y, 3), MathF.Round (z, 3)), (MathF.Round (v.x, 3), MathF.Round (v.y, 3), MathF.Round (v.z, 3)));

@@ -4,19 +4,14 @@ using Xunit;
 
 public class LevelSelectionTests : GameTest
 {
-	static bool Part (string level, string part)
-	{
-		return Get (level).transform.Find (part).gameObject.activeSelf;
-	}
-
 	[Fact]
 	public void OpensWithLevelsUnlockedCompletedAndTheLastPlayedPage ()
 	{
 		Open (level: 5, last: 5);
 		Run ("tap MainMenu btnPlay", "wait 0.3");
 		for (int k = 1; k <= 6; k++) {
-			Assert.Equal (k > 5, Part ("Level" + k, "Lock"));
-			Assert.Equal (k < 5, Part ("Level" + k, "Complete"));
+			Assert.Equal (k > 5, Child ("Level" + k, "Lock"));
+			Assert.Equal (k < 5, Child ("Level" + k, "Complete"));
 		}
 		Assert.False (Active ("Select"));
 		At (-10, 0, 0, Get ("Pages").transform.localPosition);
@@ -29,8 +24,8 @@ public class LevelSelectionTests : GameTest
 	{
 		Open (level: 20, last: 20, allComplete: allComplete);
 		Run ("tap MainMenu btnPlay", "wait 0.3");
-		Assert.Equal (complete, Part ("Level20", "Complete"));
-		Assert.True (Part ("Level19", "Complete"));
+		Assert.Equal (complete, Child ("Level20", "Complete"));
+		Assert.True (Child ("Level19", "Complete"));
 		At (-60, 0, 0, Get ("Pages").transform.localPosition);
 	}
 
@@ -40,8 +35,8 @@ public class LevelSelectionTests : GameTest
 		Open ();
 		Run ("tap MainMenu btnPlay");
 		Assert.Equal ((1, 1), (PlayerPrefs.GetInt ("Level"), PlayerPrefs.GetInt ("levelConditions")));
-		Assert.False (Part ("Level1", "Lock"));
-		Assert.True (Part ("Level2", "Lock"));
+		Assert.False (Child ("Level1", "Lock"));
+		Assert.True (Child ("Level2", "Lock"));
 	}
 
 	[Fact]
@@ -50,11 +45,11 @@ public class LevelSelectionTests : GameTest
 		Open (level: 3);
 		Run ("tap MainMenu btnPlay", "tap LevelSelection OnButtonClick 2", "tap LevelSelection OnButtonClick 3");
 		Assert.True (Active ("Select"));
-		Assert.False (Part ("Level2", "Highlight"));
-		Assert.True (Part ("Level3", "Highlight"));
+		Assert.False (Child ("Level2", "Highlight"));
+		Assert.True (Child ("Level3", "Highlight"));
 		Run ("tap LevelSelection OnButtonClick 4");
-		Assert.False (Part ("Level4", "Highlight"));
-		Assert.True (Part ("Level3", "Highlight"));
+		Assert.False (Child ("Level4", "Highlight"));
+		Assert.True (Child ("Level3", "Highlight"));
 
 		Run ("tap LevelSelection BackButton", "wait 0.3");
 		At (-60, 0, 0, Get ("Pages").transform.localPosition);
@@ -125,8 +120,8 @@ public class LevelSelectionTests : GameTest
 		Assert.False (Active ("Page1"));
 		Arrow ("Right", false);
 		Arrow ("Left", true);
-		Assert.False (Get ("Level10").transform.Find ("Lock").gameObject.activeSelf);
-		Assert.True (Get ("Level11").transform.Find ("Lock").gameObject.activeSelf);
+		Assert.False (Child ("Level10", "Lock"));
+		Assert.True (Child ("Level11", "Lock"));
 		Run ("tap LevelSelection leftBtnFunc");
 		Assert.True (Active ("Page1"));
 		Arrow ("Left", false);

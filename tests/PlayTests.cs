@@ -11,7 +11,7 @@ public class PlayTests : GameTest
 		return Get<Image> (name).color.a;
 	}
 
-	static bool BackCamera { get { return Get ("car1").transform.Find ("BackCamera").gameObject.activeSelf; } }
+	static bool BackCamera { get { return Child ("car1", "BackCamera"); } }
 
 	[Fact]
 	public void LevelStartsWithItsHurdlesCarPosesCountdownAndControls ()
