@@ -80,7 +80,7 @@ public class LevelsScript2 : MonoBehaviour
 			if (bar.isDone)
 				filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect (0, 0, 1, 1);
 			else if (bar.progress > 0)
-				filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect (bar.progress/100, 0, 1, 1);
+				filling.GetComponent<tk2dClippedSprite>().ClipRect = new Rect (bar.progress, 0, 1, 1);
 		}
 	}
 	
@@ -90,6 +90,7 @@ public class LevelsScript2 : MonoBehaviour
 		if(!btnPress)
 		if(num <= PlayerPrefs.GetInt("Level"))
 		{
+			btnPress = true;
 			// The ad is shown before the scene load starts.
 			TsAdsManager.ShowAdmobInterstitial();
 			PlayerPrefs.SetInt("levelConditions",num);

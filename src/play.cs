@@ -321,6 +321,8 @@ public class play : MonoBehaviour
 		// stores 21, which Start would index past the end of the array.
 		PlayerPrefs.SetInt ("levelConditions", level + 1);
 		TsAdsManager.VisibleAdmob ();
+		Time.timeScale = 1;
+		AudioListener.pause = false;
 		Application.LoadLevel ("levelselection");
 	}
 	void game_finished ()

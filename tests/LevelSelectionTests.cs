@@ -131,7 +131,8 @@ public class LevelSelectionTests : GameTest
 		string output = Run ("tap LevelSelection btnLevel 9", "wait 0.02");
 		Assert.Contains ("ads: ShowAdmobInterstitial", output);
 		Assert.True (Active ("Loading"));
-		Assert.Equal (0.002f, Get<tk2dClippedSprite> ("Filling").ClipRect.x, 4);
+		Assert.Equal (0.2f, Get<tk2dClippedSprite> ("Filling").ClipRect.x, 4);
+		Assert.Equal ("", Run ("tap LevelSelection btnLevel 9"));
 		Run ("wait 0.2");
 		Assert.Equal ("playscreen", Scene);
 		Assert.Equal (9, PlayerPrefs.GetInt ("levelConditions"));

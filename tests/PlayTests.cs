@@ -230,6 +230,12 @@ public class PlayTests : GameTest
 		Play (1);
 		Run ("tap play game_finished");
 		Assert.Equal ("menu", Scene);
+
+		Open ("LevelsScript");
+		Run ("tap MainMenu btnPlay", "tap LevelSelection btnLevel 1", "wait 0.1");
+		Park ("car1", Spot1);
+		Run ("tap play next_level", "wait 0.1");
+		Assert.Equal ((1f, false, "levelselection"), (Time.timeScale, AudioListener.pause, Scene));
 	}
 
 	[Fact]
