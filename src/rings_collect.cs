@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class rings_collect : MonoBehaviour {
 	bool once;
-	GameObject tmpx;
+	GameObject nextRing;
 	void Start () {
 	
 	}
@@ -26,15 +26,15 @@ public class rings_collect : MonoBehaviour {
 				GameManager.Instance.rings_collected ++;
 				if(GameObject.Find("Level"+PlayerPrefs.GetInt("levelConditions")).transform.Find("point ("+(GameManager.Instance.rings_collected+1)+")"))
 				{
-					tmpx=GameObject.Find("Level"+PlayerPrefs.GetInt("levelConditions")).transform.Find("point ("+(GameManager.Instance.rings_collected+1)+")").gameObject;
+					nextRing=GameObject.Find("Level"+PlayerPrefs.GetInt("levelConditions")).transform.Find("point ("+(GameManager.Instance.rings_collected+1)+")").gameObject;
 				}
 				else
 				{
-					tmpx=null;
+					nextRing=null;
 				}
-				if(tmpx)
+				if(nextRing)
 				{
-					tmpx.SetActive(true);
+					nextRing.SetActive(true);
 				}
 
 				gameObject.SetActive(false);
