@@ -32,174 +32,154 @@ public class play : MonoBehaviour
 		GameManager.Instance.pause = false;
 		GameManager.Instance.rings_collected = 0;
 		backCamOn = false;
-		int i = PlayerPrefs.GetInt ("levelConditions");
-		print ("You are playing level No" + i);
+		int level = PlayerPrefs.GetInt ("levelConditions");
+		print ("You are playing level No" + level);
 		// levelConditions is a 1-based level number, so level 1 uses index 0. A stored value of 0
 		// or above 20 throws here, because the array holds exactly twenty entries.
-		levels_hurdles [i - 1].SetActive (true);
+		levels_hurdles [level - 1].SetActive (true);
 		// Each branch chooses one of four cars in rotation (levels 1, 5, 9... use car1) and sets
 		// its start pose and the parking target pose. A level outside 1-20 matches no branch,
 		// leaving mainPlayer as it was set in the Inspector.
-		if (i == 1) {
+		if (level == 1) {
 			mainPlayer = car1;
-			Vector3 position = new Vector3 (5671, 0.44f, -1899);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5671, 0.44f, -1899);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			// Only level 1 sets localPosition; every other level sets the world position. The two
 			// agree only while parkingPoint has no offset parent.
 			parkingPoint.transform.localPosition = new Vector3 (5631.88f, 0.12f, -1777.83f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 0, 0);
-		} else if (i == 2) {
+		} else if (level == 2) {
 			mainPlayer = car2;
-			Vector3 position = new Vector3 (5671, 0.44f, -1899);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5671, 0.44f, -1899);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.13f, 0.12f, -1815.35f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 3) {
+		} else if (level == 3) {
 			mainPlayer = car3;
-			Vector3 position = new Vector3 (5671, 0.44f, -1780);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5671, 0.44f, -1780);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.64f, 0.12f, -1808f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 90, 0);
-		} else if (i == 4) {
+		} else if (level == 4) {
 			mainPlayer = car4;
-			Vector3 position = new Vector3 (5532, 0.44f, -2009);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5532, 0.44f, -2009);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.83f, 0.12f, -1820.5f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 5) {
+		} else if (level == 5) {
 			mainPlayer = car1;
-			Vector3 position = new Vector3 (5532, 0.44f, -2009);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5532, 0.44f, -2009);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.83f, 0.12f, -1826.92f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 6) {
+		} else if (level == 6) {
 			mainPlayer = car2;
-			Vector3 position = new Vector3 (5429.67f, 0.44f, -1953.36f);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5429.67f, 0.44f, -1953.36f);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			// The parking target height varies between 0.12, 6.06 and 12.04 across levels, so the
 			// target's Y must match the surface the car is expected to reach.
 			parkingPoint.transform.position = new Vector3 (5629.72f, 6.06f, -1816.69f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 7) {
+		} else if (level == 7) {
 			mainPlayer = car3;
-			Vector3 position = new Vector3 (5534, 0.44f, -1772);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5534, 0.44f, -1772);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.51f, 6.06f, -1814.41f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 90, 0);
-		} else if (i == 8) {
+		} else if (level == 8) {
 			mainPlayer = car4;
-			Vector3 position = new Vector3 (5534, 0.44f, -1772);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5534, 0.44f, -1772);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.51f, 6.06f, -1814.41f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 90, 0);
-		} else if (i == 9) {
+		} else if (level == 9) {
 			mainPlayer = car1;
-			Vector3 position = new Vector3 (5818, 0.44f, -1765);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5818, 0.44f, -1765);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.47f, 12.04f, -1811.37f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 10) {
+		} else if (level == 10) {
 			mainPlayer = car2;
-			Vector3 position = new Vector3 (5649, 0.44f, -2029.7f);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5649, 0.44f, -2029.7f);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.24f, 12.04f, -1798.9f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 11) {
+		} else if (level == 11) {
 			mainPlayer = car3;
-			Vector3 position = new Vector3 (5571, 0.44f, -1648);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5571, 0.44f, -1648);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5656.41f, 12.04f, -1825.28f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 180, 0);
-		} else if (i == 12) {
+		} else if (level == 12) {
 			mainPlayer = car4;
-			Vector3 position = new Vector3 (5571, 0.44f, -1648);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5571, 0.44f, -1648);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5656.41f, 12.04f, -1825.28f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 180, 0);
-		} else if (i == 13) {
+		} else if (level == 13) {
 			mainPlayer = car1;
-			Vector3 position = new Vector3 (5781, 0.44f, -1788);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5781, 0.44f, -1788);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, -90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5628.96f, 12.04f, -1800.33f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 14) {
+		} else if (level == 14) {
 			mainPlayer = car2;
-			Vector3 position = new Vector3 (5420.81f, 0.44f, -1856.14f);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5420.81f, 0.44f, -1856.14f);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.12f, 12.04f, -1826.47f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 180, 0);
-		} else if (i == 15) {
+		} else if (level == 15) {
 			mainPlayer = car3;
-			Vector3 position = new Vector3 (5420.81f, 0.44f, -1856.14f);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5420.81f, 0.44f, -1856.14f);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.12f, 12.04f, -1826.47f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 180, 0);
-		} else if (i == 16) {
+		} else if (level == 16) {
 			mainPlayer = car4;
-			Vector3 position = new Vector3 (5534, 0.44f, -1772);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5534, 0.44f, -1772);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.67f, 6.06f, -1816.18f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 17) {
+		} else if (level == 17) {
 			mainPlayer = car1;
-			Vector3 position = new Vector3 (5818, 0.44f, -1765);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5818, 0.44f, -1765);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 180, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.47f, 12.04f, -1811.37f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 18) {
+		} else if (level == 18) {
 			mainPlayer = car2;
-			Vector3 position = new Vector3 (5649, 0.44f, -2029.7f);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5649, 0.44f, -2029.7f);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5629.24f, 12.04f, -1798.9f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, -90, 0);
-		} else if (i == 19) {
+		} else if (level == 19) {
 			mainPlayer = car3;
-			Vector3 position = new Vector3 (5571, 0.44f, -1648);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5571, 0.44f, -1648);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, 90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5658.67f, 12.04f, -1816.94f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 90, 0);
-		} else if (i == 20) {
+		} else if (level == 20) {
 			mainPlayer = car4;
-			Vector3 position = new Vector3 (5781, 0.44f, -1788);
-			mainPlayer.transform.position = position;
+			mainPlayer.transform.position = new Vector3 (5781, 0.44f, -1788);
 			mainPlayer.transform.rotation = Quaternion.Euler (0, -90, 0);
 
 			parkingPoint.transform.position = new Vector3 (5628.96f, 12.04f, -1800.33f);
