@@ -33,7 +33,7 @@ public static class Host
 		} else if (command == "drive" && words.Length == 5)
 			Drive (words);
 		else if (command == "wait" && words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) {
-			for (int i = (int)Math.Round (seconds / 0.02); i > 0; i--)
+			for (int i = (int)Math.Round (seconds / PlayerLoop.frameTime); i > 0; i--)
 				PlayerLoop.Frame ();
 		} else if (command == "show" && words.Length > 1)
 			Show (line.Trim ().Substring (4).Trim ());

@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// </summary>
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 
-		internal const float frameTime = 0.02f;
+		public const float frameTime = 0.02f;
 		internal static double clock;
 		internal static readonly List<(MonoBehaviour behaviour, string method, double due)> invokes = new List<(MonoBehaviour, string, double)> ();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> ();
